@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CursorHide : MonoBehaviour
+{
+    void Update()
+    {
+        Cursor.lockState = CursorLockMode.Confined;
+    }
+}
