@@ -37,7 +37,7 @@ public class BugSpewner : MonoBehaviour
         var viewSizeWidthOffset = (viewSizeHeight * screenAspect) + edgeOffset;
         Vector3 start;
         Vector3 end;
-        int flipDir = (int)(Random.Range(0, 2) * 2) - 1;
+        int flipDir = Random.Range(0, 2) * 2 - 1;
 
         if (Random.Range(0f, 1f) > 0.5f)
         {
