@@ -145,31 +145,31 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         internal float angle;
-        private Transform parentT;
+        private Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent
         {
-            get => parentT;
+            get => parentTransform;
             set
             {
-                parentT?.children.Remove(this);
-                parentT = value;
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
                 value?.children.Add(this);
             }
         }
 
         public Vector3 position
         {
-            get => parentT == null ? localPosition : parentT.Point(localPosition);
-            set => localPosition = parentT == null ? value : parentT.InversePoint(value);
+            get => parentTransform == null ? localPosition : parentTransform.Point(localPosition);
+            set => localPosition = parentTransform == null ? value : parentTransform.InversePoint(value);
         }
 
         public Vector3 up => Turn(new Vector3(0, 1), Angle);
 
-        internal Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
+        internal Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
-        private float Angle => angle + (parentT?.Angle ?? 0);
+        private float Angle => angle + (parentTransform?.Angle ?? 0);
 
         public void Rotate(float x, float y, float z) => angle += z;
 
@@ -182,12 +182,12 @@ namespace UnityEngine
         private Vector3 Point(Vector3 p)
         {
             var q = localPosition + Turn(Vector3.Scale(localScale, p), angle);
-            return parentT == null ? q : parentT.Point(q);
+            return parentTransform == null ? q : parentTransform.Point(q);
         }
 
         private Vector3 InversePoint(Vector3 p)
         {
-            var q = Turn((parentT == null ? p : parentT.InversePoint(p)) - localPosition, -angle);
+            var q = Turn((parentTransform == null ? p : parentTransform.InversePoint(p)) - localPosition, -angle);
             return new Vector3(q.x / localScale.x, q.y / localScale.y, q.z / localScale.z);
         }
 
